@@ -22,6 +22,7 @@ public class ManagerQC : MonoBehaviour
         
         string adUnitId = string.Empty;
         AdRequest request = new AdRequest.Builder().Build();
+        rewardBasedVideo.LoadAd(request, adUnitId);
         rewardBasedVideo.OnAdLoaded += HandleVideoLoaded;
         rewardBasedVideo.OnAdClosed += HandleVideoClosed;
         rewardBasedVideo.OnAdRewarded += HandleAdRewarded;

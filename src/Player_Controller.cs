@@ -272,10 +272,10 @@ public class Player_Controller : MonoBehaviour
 
         if (collision.gameObject.tag == "trap")
         {
-            // Leaving a trap stops the repeat damage. check_trap stays true afterwards, so later
-            // first-touch damage from traps is skipped.
+            // Leaving a trap stops the repeat damage and clears check_trap, so the next touch hurts
+            // at once again.
             StopCoroutine("time_trap");
-            check_trap = true;
+            check_trap = false;
         }
     }
     public Transform pos1, pos2, pos3, startPos;
@@ -552,7 +552,8 @@ public class Player_Controller : MonoBehaviour
     }
     public void checkEndShowVideo()
     {
-
+        obj.transform.position = point_reset.position;
+        Time.timeScale = 1;
     }
     public bool CheckVideos;
     public  GameObject obj;

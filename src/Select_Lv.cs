@@ -73,10 +73,25 @@ public class Select_Lv : MonoBehaviour
         {
             khoa15.SetActive(false);
         }
-         // khoa17 to khoa20 are never hidden here.
          if(PlayerPrefs.GetInt("idlv") >=16)
         {
             khoa16.SetActive(false);
+        }
+        if(PlayerPrefs.GetInt("idlv") >=17)
+        {
+            khoa17.SetActive(false);
+        }
+        if(PlayerPrefs.GetInt("idlv") >=18)
+        {
+            khoa18.SetActive(false);
+        }
+        if(PlayerPrefs.GetInt("idlv") >=19)
+        {
+            khoa19.SetActive(false);
+        }
+        if(PlayerPrefs.GetInt("idlv") >=20)
+        {
+            khoa20.SetActive(false);
         }
 
     }

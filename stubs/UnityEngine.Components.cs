@@ -191,7 +191,7 @@ namespace UnityEngine.SceneManagement
 
         /// <summary>
         /// Makes the scene active; the old scene's objects are destroyed at the end of the frame,
-        /// but those kept with DontDestroyOnLoad.
+        /// but those kept with DontDestroyOnLoad and their children.
         /// </summary>
         public static void LoadScene(int sceneBuildIndex)
         {
@@ -200,7 +200,7 @@ namespace UnityEngine.SceneManagement
                 Debug.Log("Scene " + sceneBuildIndex + " is not in the build settings");
                 return;
             }
-            foreach (GameObject go in Engine.objects.Where(o => !o.keep))
+            foreach (GameObject go in Engine.objects.Where(o => !o.transform.root.keep))
             {
                 Object.Destroy(go);
             }

@@ -219,6 +219,10 @@ namespace UnityEngine
         Transform parent;
 
         public Vector3 localPosition { get; set; }
+        internal GameObject root
+        {
+            get { return parent == null ? gameObject : parent.root; }
+        }
         public Vector3 eulerAngles { get; set; }
         public Vector3 position
         {

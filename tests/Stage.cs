@@ -27,7 +27,11 @@ public abstract class Stage
         Follow_Player.instance = null;
         audio = new GameObject("AudioControl").AddComponent<AudioControl>();
         audio.sounds = soundNames.Select(name => new GameObject(name).AddComponent<AudioSource>()).ToArray();
-        audio.sounds.First(s => s.name == "music").loop = true;
+        foreach (AudioSource sound in audio.sounds)
+        {
+            sound.transform.SetParent(audio.transform);
+        }
+        Sound("music").loop = true;
     }
 
     protected AudioSource Sound(string name)
