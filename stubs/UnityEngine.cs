@@ -165,7 +165,11 @@ namespace UnityEngine
         }
         public static GameObject FindGameObjectWithTag(string tag)
         {
-            return Engine.objects.FirstOrDefault(o => o.activeSelf && o.tag == tag);
+            return FindGameObjectsWithTag(tag).FirstOrDefault();
+        }
+        public static GameObject[] FindGameObjectsWithTag(string tag)
+        {
+            return Engine.objects.Where(o => o.activeSelf && o.tag == tag).ToArray();
         }
 
         /// <summary>
@@ -420,11 +424,15 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Sends OnDestroy once; a Destroy the scripts call from it is ignored.
+        /// The object and its components then compare equal to null. Sends OnDestroy once; a
+        /// Destroy the scripts call from it is ignored.
         /// </summary>
         static void Kill(GameObject go)
         {
-            go.destroyed = true;
+            foreach (Object part in go.components.Prepend<Object>(go))
+            {
+                part.destroyed = true;
+            }
             objects.Remove(go);
             doomed.Remove(go);
             StopRoutines(r => ReferenceEquals(r.owner.gameObject, go));
