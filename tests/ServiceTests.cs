@@ -1,5 +1,6 @@
 using GoogleMobileAds.Api;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 public class ServiceTests : Stage
@@ -28,5 +29,28 @@ public class ServiceTests : Stage
         Assert.Equal(2, video.requestCount);
         video.Show();
         Assert.Equal(3, video.requestCount);
+    }
+
+    [Fact]
+    public void OpenSoundPlaysByNameLeavesAPlayingLoopAloneAndStopSoundStopsIt()
+    {
+        audio.OpenSound("jump3");
+        Assert.True(Sound("jump3").isPlaying);
+        Sound("jump3").time = 1;
+        audio.OpenSound("jump3");
+        Assert.Equal(0, Sound("jump3").time);
+        audio.OpenSound("music");
+        Sound("music").time = 1;
+        audio.OpenSound("music");
+        Assert.Equal(1, Sound("music").time);
+        audio.StopSound("music");
+        Assert.False(Sound("music").isPlaying);
+
+        AudioControl second = new GameObject().AddComponent<AudioControl>();
+        SceneManager.LoadScene("Menu");
+        Run(Frame);
+        Assert.True(second == null);
+        Assert.Same(audio, AudioControl.Instance);
+        Assert.False(audio == null || Sound("music") == null);
     }
 }

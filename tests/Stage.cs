@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -32,6 +33,8 @@ public abstract class Stage
             sound.transform.SetParent(audio.transform);
         }
         Sound("music").loop = true;
+        // Awake keeps AudioControl across scene loads, as it is by the time any level loads.
+        Engine.RunFrame(0);
     }
 
     protected AudioSource Sound(string name)
@@ -85,6 +88,20 @@ public abstract class Stage
     protected static GameObject Prefab(string tag)
     {
         return Engine.Prefab(new GameObject(tag) { tag = tag });
+    }
+
+    /// <summary>
+    /// An image on a new object, with one blank sprite for each value from 0 to count - 1.
+    /// </summary>
+    protected static Image Bar(out Sprite[] sprites, int count)
+    {
+        sprites = Enumerable.Range(0, count).Select(i => new Sprite()).ToArray();
+        return new GameObject("bar").AddComponent<Image>();
+    }
+
+    protected static int Count(string tag)
+    {
+        return GameObject.FindGameObjectsWithTag(tag).Length;
     }
 
     protected static Animator Animator(Component script)
