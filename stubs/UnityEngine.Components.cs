@@ -41,10 +41,6 @@ namespace UnityEngine
         {
             parameters[name] = value;
         }
-        public int GetInteger(string name)
-        {
-            return parameters.TryGetValue(name, out object value) ? (int)value : 0;
-        }
     }
 
     public enum RigidbodyType2D

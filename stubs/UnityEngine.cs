@@ -159,10 +159,6 @@ namespace UnityEngine
         {
             return components.OfType<T>().FirstOrDefault();
         }
-        public bool CompareTag(string tag)
-        {
-            return this.tag == tag;
-        }
         public static GameObject FindGameObjectWithTag(string tag)
         {
             return FindGameObjectsWithTag(tag).FirstOrDefault();
