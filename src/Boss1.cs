@@ -20,6 +20,7 @@ public class Boss1 : MonoBehaviour {
     // Use this for initialization
     void Start () {
         AudioControl.Instance.OpenSound("rong_active");
+        Dau_Rong.dem = 0;
         player = GameObject.FindGameObjectWithTag("Player");
         
 	}

@@ -60,6 +60,15 @@ public class BossTests : Stage
     [Fact]
     public void FourLitLampsStunTheDragonAndTwoHitsPutThemOut()
     {
+        // A lost run leaves two lamps lit; the restarted fight counts from none.
+        Dragon(Hero(), out _, out _);
+        Dau_Rong[] lit = { Add<Dau_Rong>("lamp"), Add<Dau_Rong>("lamp") };
+        Run(Frame);
+        Contact(Thing("bulet_boss"), lit[0], "OnTriggerEnter2D");
+        Contact(Thing("bulet_boss"), lit[1], "OnTriggerEnter2D");
+        Add<GameUI>().Restart();
+        Run(Frame);
+
         Player_Controller hero = Hero();
         Boss1 boss = Dragon(hero, out Image bar, out Sprite[] sprites);
         Dau_Rong[] lamps = new Dau_Rong[4];

@@ -22,7 +22,6 @@ public abstract class Stage
     protected Stage()
     {
         Engine.Reset();
-        Dau_Rong.dem = 0;
         AudioControl.Instance = null;
         Player_Controller.Instance = null;
         Follow_Player.instance = null;
