@@ -31,6 +31,8 @@ public class Follow_Player : MonoBehaviour
     void Start()
     {
         AudioControl.Instance.StopSound("music");
+        AudioControl.Instance.StopSound("gameplay1");
+        AudioControl.Instance.StopSound("gameplay2");
         instance = this;
         // The integer Random.Range excludes its upper bound, so this picks track 1 or 2.
         sound(Random.Range(1, 3));

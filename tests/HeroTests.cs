@@ -176,6 +176,8 @@ public class HeroTests : Stage
     public void CameraFollowsTheHeroWithinBoundsStartsLevelMusicAndRates()
     {
         Sound("music").Play();
+        Sound("gameplay1").Play();
+        Sound("gameplay2").Play();
         Player_Controller hero = Hero();
         Follow_Player follow = Follow_Player.instance;
         Assert.False(Sound("music").isPlaying);
