@@ -6,7 +6,8 @@ public class Dau_Rong : MonoBehaviour {
     public GameObject den;
     GameObject bulet;
     /// <summary>
-    /// Lit-lamp count shared by all instances; Boss1 sets it back to 0 when the fight starts and after two hits.
+    /// Lit-lamp count shared by all instances; Boss1 sets it back to 0 when the fight starts and
+    /// after two hits.
     /// </summary>
     public static int dem;
     Collider2D _colider;
