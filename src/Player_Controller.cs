@@ -322,37 +322,37 @@ public class Player_Controller : MonoBehaviour
                 if(map==1){
                   if (box_falling1 == null)
                 {
-                    Instantiate(wall_destroy, point_intance1.transform.position, Quaternion.identity);
+                    box_falling1 = Instantiate(wall_destroy, point_intance1.transform.position, Quaternion.identity);
                 }
                 if (box_falling2 == null)
                 {
-                    Instantiate(wall_destroy, point_intance2.transform.position, Quaternion.identity);
+                    box_falling2 = Instantiate(wall_destroy, point_intance2.transform.position, Quaternion.identity);
                 }
                 if (box_falling3 == null)
                 {
-                    Instantiate(wall_destroy, point_intance3.transform.position, Quaternion.identity);
+                    box_falling3 = Instantiate(wall_destroy, point_intance3.transform.position, Quaternion.identity);
                 }
                  if (box_falling4 == null)
                 {
-                    Instantiate(wall_destroy, point_intance4.transform.position, Quaternion.identity);
+                    box_falling4 = Instantiate(wall_destroy, point_intance4.transform.position, Quaternion.identity);
                 }
                 }
                 if(map==2){
                       if (box_falling1 == null)
                 {
-                    Instantiate(box_falling, point_intance1.transform.position, Quaternion.identity);
+                    box_falling1 = Instantiate(box_falling, point_intance1.transform.position, Quaternion.identity);
                 }
                 if (box_falling2 == null)
                 {
-                    Instantiate(box_falling, point_intance2.transform.position, Quaternion.identity);
+                    box_falling2 = Instantiate(box_falling, point_intance2.transform.position, Quaternion.identity);
                 }
                 if (box_falling3 == null)
                 {
-                    Instantiate(box_falling, point_intance3.transform.position, Quaternion.identity);
+                    box_falling3 = Instantiate(box_falling, point_intance3.transform.position, Quaternion.identity);
                 }
                  if (box_falling4 == null)
                 {
-                    Instantiate(box_falling, point_intance4.transform.position, Quaternion.identity);
+                    box_falling4 = Instantiate(box_falling, point_intance4.transform.position, Quaternion.identity);
                 }
                 }
                 // pos is the last "pos" trigger passed. Before any checkpoint it is Vector3 zero.
@@ -432,6 +432,7 @@ public class Player_Controller : MonoBehaviour
             Instantiate(ps_speed, point_speed.position, Quaternion.identity);
             isspeed = true;
             Destroy(collision.gameObject, 0.1f);
+            StopCoroutine("time_speed");
             StartCoroutine("time_speed");
         }
         if (collision.gameObject.tag == "item_health")
