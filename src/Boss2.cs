@@ -29,14 +29,15 @@ public class Boss2 : MonoBehaviour
             boss2_ani.Play("Boss2_Dead");
             health_boss2.SetActive(false);
         }
-        // Speed changes sign at each bound. Positive speed moves left, negative moves right.
+        // At each bound speed takes the sign that heads back in. Positive speed moves left, negative
+        // moves right.
         if(transform.position.x <= minx.position.x)
         {
-            speed = -speed;
+            speed = -Mathf.Abs(speed);
         }
         if(transform.position.x >= maxx.position.x)
         {
-            speed = -speed;
+            speed = Mathf.Abs(speed);
         }
         transform.Translate(Vector3.left * speed * Time.deltaTime);
     }

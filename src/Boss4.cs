@@ -77,15 +77,15 @@ public class Boss4 : MonoBehaviour
         transform.position += Vector3.up * speed * Time.deltaTime;
     }
     /// <summary>
-    /// Every half second, reverses vertical speed at or past miny or maxy; Update moves it every
-    /// frame.
+    /// Every half second, turns vertical speed back inside at or past miny or maxy; Update moves it
+    /// every frame.
     /// </summary>
     IEnumerator move()
     {
         yield return new WaitForSeconds(0.5f);
         if (transform.position.y <= miny.position.y || transform.position.y >= maxy.position.y)
         {
-            speed = -speed;
+            speed = transform.position.y <= miny.position.y ? Mathf.Abs(speed) : -Mathf.Abs(speed);
 
         }
 

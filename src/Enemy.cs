@@ -24,6 +24,7 @@ public class Enemy : MonoBehaviour {
         if (Health <= 0)
         {
             enemy_ani.SetBool("isdead", true);
+            Destroy(gameObject, 3);
         }
         transform.position += Vector3.left * Time.deltaTime * speed;
     }
@@ -37,12 +38,12 @@ public class Enemy : MonoBehaviour {
         if (transform.position.x <= minx.position.x)
         {
             transform.eulerAngles = new Vector2(0, 180);
-            speed = -speed;
+            speed = -Mathf.Abs(speed);
         }
         if (transform.position.x >= maxx.position.x)
         {
             transform.eulerAngles = new Vector2(0, 0);
-            speed = -speed;
+            speed = Mathf.Abs(speed);
             Debug.Log(2);
         }
         StartCoroutine("Move");
@@ -74,8 +75,8 @@ public class Enemy : MonoBehaviour {
     }
     public void _speed1()
     {
-        // Sets plain 3, which moves left whatever the direction before _speed0.
-        speed = 3;
+        // Resumes the way the enemy faces: y 180 faces right, which is negative speed.
+        speed = transform.eulerAngles.y > 90 ? -3 : 3;
     }
     public void sound()
     {

@@ -23,6 +23,7 @@ public class Enemy1 : MonoBehaviour
         {
             speed = 0;
             enemy_ani.Play("E1_Dead");
+            Destroy(gameObject, 3f);
         }
         transform.position += Vector3.left * Time.deltaTime * speed;
     }
@@ -36,14 +37,14 @@ public class Enemy1 : MonoBehaviour
         if (transform.position.x <= minx.position.x)
         {
             transform.eulerAngles = new Vector2(0, 180);
-            // Update moves along Vector3.left times speed, so flipping the sign reverses the
-            // patrol direction.
-            speed = -speed;
+            // Update moves along Vector3.left times speed, so a negative speed heads right, back
+            // inside the patrol.
+            speed = -Mathf.Abs(speed);
         }
         if (transform.position.x >= maxx.position.x)
         {
             transform.eulerAngles = new Vector2(0, 0);
-            speed = -speed;
+            speed = Mathf.Abs(speed);
         }
         // The enemy attacks only while the player is within 3 units horizontally and 0.5 units
         // vertically.
@@ -89,7 +90,7 @@ public class Enemy1 : MonoBehaviour
     }
     public void _speed1()
     {
-        speed = 3;
+        speed = transform.eulerAngles.y > 90 ? -3 : 3;
     }
     public void sound()
     {

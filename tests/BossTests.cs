@@ -123,6 +123,9 @@ public class BossTests : Stage
         Assert.True(bar.gameObject.activeSelf);
         Run(1);
         Assert.True(boss.speed < 0 && boss.transform.position.x >= -1.2f);
+        boss.transform.position = new Vector3(-3, 5, 0);
+        Run(1);
+        Assert.True(boss.transform.position.x > -2);
 
         GameObject sword = Thing("attack_player");
         Contact(sword, cannon, "OnTriggerEnter2D");

@@ -223,6 +223,9 @@ public class HeroTests : Stage
         hero.transform.position = new Vector3(0, 1, 0);
         Run(0.5f);
         Assert.False(Animator(enemy1).GetBool("isattack"));
+        enemy.transform.position = new Vector3(-5, 0, 0);
+        Run(1.5f);
+        Assert.True(enemy.transform.position.x > -3);
 
         GameObject sword = Thing("attack_player");
         for (int hit = 1; hit <= 4; hit++)
@@ -241,6 +244,8 @@ public class HeroTests : Stage
         enemy._speed0();
         Assert.Equal(0, enemy.speed);
         enemy._speed1();
-        Assert.Equal(3, enemy.speed);
+        Assert.Equal(-3, enemy.speed);
+        Run(3);
+        Assert.True(enemy == null && enemy1 == null);
     }
 }

@@ -96,6 +96,10 @@ public class ShipTests : Stage
         float top = boss.transform.position.y;
         Run(Frame);
         Assert.True(boss.transform.position.y < top);
+        // Far past a bound, the boss heads back in rather than turning at every check.
+        boss.transform.position = new Vector3(10, -5, 0);
+        Run(2.5f);
+        Assert.True(boss.transform.position.y > -3);
 
         boss.Gun();
         Run(2 * Frame);
