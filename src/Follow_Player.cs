@@ -58,8 +58,8 @@ public class Follow_Player : MonoBehaviour
         // SmoothDamp keeps its state in velocity, so velocity must persist between frames. Each
         // axis has its own smoothing time.
         float update_pos_x = Mathf.SmoothDamp(transform.position.x, player.transform.position.x, ref velocity.x, smooth_time_x);
-        float updatepos_y = Mathf.SmoothDamp(transform.position.y, player.transform.position.y, ref velocity.y, smooth_time_y);
-        transform.position = new Vector3(update_pos_x, updatepos_y, transform.position.z);
+        float update_pos_y = Mathf.SmoothDamp(transform.position.y, player.transform.position.y, ref velocity.y, smooth_time_y);
+        transform.position = new Vector3(update_pos_x, update_pos_y, transform.position.z);
 
 
         if (bound)

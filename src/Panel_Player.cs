@@ -3,7 +3,7 @@ using UnityEngine.UI;
 public class Panel_Player : MonoBehaviour
 {
     Player_Controller player;
-    PlayerBay_Conltrol p;
+    PlayerBay_Conltrol player_bay;
     public Sprite[] health;
     public Image _health;
     public int i;
@@ -16,7 +16,7 @@ public class Panel_Player : MonoBehaviour
         // Both controllers are read from the same Player-tagged object. The i field selects which
         // one drives the display.
         player = GameObject.FindGameObjectWithTag("Player").GetComponent<Player_Controller>();
-        p = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerBay_Conltrol>();
+        player_bay = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerBay_Conltrol>();
     }
 
     // Update is called once per frame
@@ -26,8 +26,8 @@ public class Panel_Player : MonoBehaviour
         {
             // Health and coin counts index the sprite arrays directly. Each array needs an entry
             // for every value the count can reach.
-            _health.sprite = health[p.out_Health];
-            coin.sprite = Coint[p._coin];
+            _health.sprite = health[player_bay.out_Health];
+            coin.sprite = Coint[player_bay._coin];
         }
         else
         {

@@ -41,7 +41,7 @@ public class Player_Controller : MonoBehaviour
     /// Counts speed-burst particles for one press; it caps them at one and resets when no direction
     /// is held.
     /// </summary>
-    int a;
+    int dem_ps_speed;
     void Awake()
     {
         Instance = this;
@@ -116,26 +116,26 @@ public class Player_Controller : MonoBehaviour
             // Holding left clears the right button, so a stuck right press cannot win after left
             // is released. Left is checked first and takes priority when both are held.
             right_ui = false;
-            if (isspeed && a < 1)
+            if (isspeed && dem_ps_speed < 1)
             {
                 Instantiate(ps_speed, point_speed.position, Quaternion.identity);
-                a++;
+                dem_ps_speed++;
             }
             move = new Vector2(-1, 0);
         }
         else if (Input.GetKey(KeyCode.RightArrow) || right_ui)
         {
             left_ui = false;
-            if (isspeed && a < 1)
+            if (isspeed && dem_ps_speed < 1)
             {
                 Instantiate(ps_speed, point_speed.position, Quaternion.identity);
-                a++;
+                dem_ps_speed++;
             }
             move = new Vector2(1, 0);
         }
         else
         {
-            a = 0;
+            dem_ps_speed = 0;
             left_ui = false;
             right_ui = false;
             move = Vector2.zero;
