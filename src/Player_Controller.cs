@@ -52,7 +52,6 @@ public class Player_Controller : MonoBehaviour
     void Start()
     {
         CheckVideos = false;
-        // countHS is only set here in the shown code.
         countHS = 1;
         AudioControl.Instance.OpenSound("start_map1");
         mybody = GetComponent<Rigidbody2D>();
